@@ -8,15 +8,13 @@ Transform player = new GameObject ().transform;
 dynamic[] scripts = { Scene.Enemy<bossAnimation> (player, 40), Scene.Enemy<inimigo> (player, -25) };
 while (time < 8)
 	Frame ();
-foreach (string tag in new[] { "chao", "dano" })
-	foreach (dynamic script in scripts) {
-		float hit = time;
-		IEnumerator routine = Scene.Hit (script, tag);
-		while (routine?.MoveNext () == true)
-			for (float until = time + ((WaitForSeconds) routine.Current).seconds; time < until; )
-				Frame ();
-		Console.WriteLine ($"{script} hit by {tag}: destroyed {script.gameObject.destroyed}, Dano {script.Dano}, {string.Join (",", script.animator.triggers)}, {time - hit} s");
-	}
+foreach (dynamic script in scripts) {
+	IEnumerator routine = Scene.Hit (script, "dano");
+	while (routine?.MoveNext () == true)
+		for (float until = time + ((WaitForSeconds) routine.Current).seconds; time < until; )
+			Frame ();
+	Console.WriteLine ($"{script} hit by dano: destroyed {script.gameObject.destroyed}, {string.Join (",", script.animator.triggers)}, at {time} s");
+}
 
 void Frame () {
 	time += frameTime;
@@ -25,7 +23,7 @@ void Frame () {
 			script.gameObject.SendMessage ("Update");
 			Transform body = script.transform;
 			body.position.x += body.rigidbody2D.velocity.x * frameTime;
-			Console.WriteLine ($"{script}: x {body.position.x}, velocity {body.rigidbody2D.velocity.x}, scale {body.localScale.x}, {string.Join (",", script.animator.floats)}");
+			Console.WriteLine ($"{script}: x {body.position.x}, scale {body.localScale.x}, {string.Join (",", script.animator.floats)}");
 		}
 }
 

@@ -25,7 +25,6 @@ namespace UnityEngine {
 
 		public T GetComponent<T> () where T : Component { return components.Find (c => c is T) as T; }
 
-		// Returns a coroutine's IEnumerator for the caller to run.
 		public IEnumerator SendMessage (string methodName, object value = null) {
 			IEnumerator routine = null;
 			foreach (Component component in components) {
@@ -86,8 +85,7 @@ namespace UnityEngine {
 		public float x, y;
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
 		public static float Distance (Vector2 a, Vector2 b) {
-			float dx = a.x - b.x, dy = a.y - b.y;
-			return MathF.Sqrt (dx * dx + dy * dy);
+			return System.Numerics.Vector2.Distance (new (a.x, a.y), new (b.x, b.y));
 		}
 		public static implicit operator Vector2 (Vector3 v) { return new Vector2 (v.x, v.y); }
 	}
