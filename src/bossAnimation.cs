@@ -55,6 +55,7 @@ public class bossAnimation : MonoBehaviour {
 			Debug.Log ("Perto");
 		}else{
 			pertoplayer = false;
+			transform.rigidbody2D.velocity = new Vector2 (0,transform.rigidbody2D.velocity.y);
 			Debug.Log ("Longe");
 		}
 	

@@ -52,6 +52,7 @@ public bool Dano;
 			Debug.Log ("Perto");
 		}else{
 			pertoplayer = false;
+			transform.rigidbody2D.velocity = new Vector2 (0,transform.rigidbody2D.velocity.y);
 			Debug.Log ("Longe");
 		}
 		

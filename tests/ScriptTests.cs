@@ -12,12 +12,14 @@ public class ScriptTests {
 
 	static void Chase<T> (float range, float stop, string walking) where T : MonoBehaviour, new () {
 		Assert.Equal (0f, Frames<T> (range - 1, 1).rigidbody2D.velocity.x);
-		Assert.Equal (0f, Frames<T> (range + 1, 2).rigidbody2D.velocity.x);
 		foreach (float side in new float[] { 1, -1 }) {
 			dynamic script = Frames<T> (side * (range - 1), 2);
 			Assert.Equal (-side * 5, script.rigidbody2D.velocity.x);
 			Assert.Equal (side, script.transform.localScale.x);
 			Assert.Equal (1f, script.animator.floats[walking]);
+			((Transform) script.personagem).position.x -= side * 2;
+			script.gameObject.SendMessage ("Update");
+			Assert.Equal (0f, script.rigidbody2D.velocity.x);
 		}
 		dynamic near = Frames<T> (stop - 1, 2);
 		Assert.Equal (0f, near.velocidadeinimigo);
