@@ -37,8 +37,7 @@ public class bossAnimation : MonoBehaviour {
 			
 		}
 
-		// The stop check runs after the move, so velocity set this frame uses last frame's speed;
-		// a stopped boss keeps its previous velocity until speed is restored.
+		// The stop check runs after the move, so velocity set this frame uses last frame's speed.
 		if (Vector2.Distance (transform.position, personagem.position) < 5) {
 
 			velocidadeinimigo = 0;
